@@ -229,9 +229,10 @@ namespace velrovia
                 sevenZipCompressor.ArchiveFormat = OutArchiveFormat.Zip;
                 if (this.sevenzipRadioButton.Checked) sevenZipCompressor.ArchiveFormat = OutArchiveFormat.SevenZip;
                 if (this.tarRadioButton.Checked) sevenZipCompressor.ArchiveFormat = OutArchiveFormat.Tar;
-                // The level box is disabled for Tar, so a Tar archive keeps the compressor's
-                // default level. Indexes 0 to 5 follow the order of the combo items.
-                if (this.levelComboBox.Enabled)
+                // A Tar archive keeps the compressor's default level. Tar is read from its radio
+                // button, since the level box is disabled with its group during a job. Indexes 0
+                // to 5 follow the order of the combo items.
+                if (!this.tarRadioButton.Checked)
                 {
                     if (this.levelComboBox.SelectedIndex == 0) sevenZipCompressor.CompressionLevel = CompressionLevel.None;
                     if (this.levelComboBox.SelectedIndex == 1) sevenZipCompressor.CompressionLevel = CompressionLevel.Fast;
@@ -243,9 +244,9 @@ namespace velrovia
                 sevenZipCompressor.CompressionFinished += new EventHandler<EventArgs>(this.CompressionFinished);
                 sevenZipCompressor.FileCompressionStarted += new EventHandler<FileNameEventArgs>(this.FileCompressionStarted);
                 sevenZipCompressor.FastCompression = false;
-                // A password is applied only when its checkbox is enabled, which Tar prevents.
+                // A password is applied only when Tar is not chosen (Tar disables its checkbox).
                 // Headers are encrypted only together with a password.
-                if (this.outputPasswordCheckBox.Enabled && this.outputPasswordCheckBox.Checked && this.outputPasswordTextBox.Text != "")
+                if (!this.tarRadioButton.Checked && this.outputPasswordCheckBox.Checked && this.outputPasswordTextBox.Text != "")
                 {
                     sevenZipCompressor.EncryptHeaders = true;
                     sevenZipCompressor.BeginCompressDirectory(this.Temp_Path, this.outputTextBox.Text, this.outputPasswordTextBox.Text);
