@@ -85,8 +85,9 @@ namespace SevenZip
             Action<long, long> report = (done, total) =>
             {
                 int now = total <= 0 ? 100 : (int)Math.Min(100, done * 100 / total);
-                if (now > percent) progress(now - percent);
-                percent = Math.Max(percent, now);
+                if (now <= percent) return;
+                progress(now - percent);
+                percent = now;
             };
             if (directory != null) Directory.CreateDirectory(directory);
             string extension = Path.GetExtension(this.archiveFullName).ToLowerInvariant();
