@@ -55,7 +55,7 @@ namespace velrovia
                 // Errors while setting the library path are swallowed, so a missing DLL only shows
                 // up once an archive is opened.
                 string libraryPath = Path.GetDirectoryName(Application.ExecutablePath) + "\\7z.dll";
-                if (Environment.Is64BitOperatingSystem)
+                if (Environment.Is64BitProcess)
                 {
                     libraryPath = Path.GetDirectoryName(Application.ExecutablePath) + "\\7z64.dll";
                 }
@@ -102,8 +102,9 @@ namespace velrovia
             this.outputTextBox.Text = this.openFileDialog.FileName.Replace(".part01", "");
             this.folderTextBox.Text = Path.GetDirectoryName(this.outputTextBox.Text) + "\\" + Path.GetFileNameWithoutExtension(this.outputTextBox.Text) + "\\";
             // For a source in a drive root, GetDirectoryName gives "C:\", so the joined
-            // "C:\\data\" collapses to "C:\data\".
-            this.folderTextBox.Text = this.folderTextBox.Text.Replace("\\\\", "\\");
+            // "C:\\data\" collapses to "C:\data\". The first character is left out of the
+            // collapse, so a network share path keeps its leading double backslash.
+            this.folderTextBox.Text = this.folderTextBox.Text.Substring(0, 1) + this.folderTextBox.Text.Substring(1).Replace("\\\\", "\\");
             // Called directly so the output name picks up the current format's extension.
             zipRadioButton_CheckedChanged(null, null);
             if (this.progressBar.Value != 0) this.progressBar.Value = 0;
@@ -364,9 +365,10 @@ namespace velrovia
                     return;
                 }
                 // The trailing backslash keeps the overwrite prompt and the final message in one
-                // form, and the doubled separator is collapsed again.
+                // form, and the doubled separator is collapsed again, but for the first character,
+                // so a network share path keeps its leading double backslash.
                 if (!this.folderTextBox.Text.EndsWith("\\")) this.folderTextBox.Text = this.folderTextBox.Text + "\\";
-                this.folderTextBox.Text = this.folderTextBox.Text.Replace("\\\\", "\\");
+                this.folderTextBox.Text = this.folderTextBox.Text.Substring(0, 1) + this.folderTextBox.Text.Substring(1).Replace("\\\\", "\\");
                 if (Directory.Exists(this.folderTextBox.Text) && MessageBox.Show("The folder \"" + this.folderTextBox.Text + "\" already exists, do you want to overwrite it?", "Confirm", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
                     return;

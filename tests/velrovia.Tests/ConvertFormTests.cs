@@ -190,8 +190,15 @@ public class ConvertFormTests : IDisposable
     public void ConvertsToAFolder()
     {
         string folder = Path.Combine(this.work, "out");
-        this.Get<TextBox>("rarTextBox").Text = Path.Combine(Fixtures, "Rar5.rar");
         this.Get<RadioButton>("folderRadioButton").Checked = true;
+        // A network share keeps its leading double backslash. The source opens only with a
+        // password, so this job stops once the folder path is settled.
+        this.Get<TextBox>("rarTextBox").Text = Path.Combine(Fixtures, "Rar5.encrypted_filesAndHeader.rar");
+        this.Get<TextBox>("folderTextBox").Text = @"\\server\share\\out";
+        this.Convert();
+        Assert.Equal(@"\\server\share\out\", this.Get<TextBox>("folderTextBox").Text);
+
+        this.Get<TextBox>("rarTextBox").Text = Path.Combine(Fixtures, "Rar5.rar");
         this.Get<TextBox>("folderTextBox").Text = folder;
 
         Assert.Equal(new[] { "Done, successfully converted to folder \"" + folder + "\\\"." }, this.Convert());
