@@ -110,7 +110,7 @@ namespace velrovia
             if (this.progressBar.Value != 0) this.progressBar.Value = 0;
         }
 
-        private void rarCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void rarPasswordCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (this.rarPasswordCheckBox.Checked && this.rarPasswordCheckBox.Enabled)
             {
@@ -139,7 +139,7 @@ namespace velrovia
             this.outputTextBox.Text = this.saveFileDialog.FileName;
         }
 
-        private void outputCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void outputPasswordCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (this.outputPasswordCheckBox.Checked && this.outputPasswordCheckBox.Enabled)
             {
@@ -472,7 +472,7 @@ namespace velrovia
                 this.outputPasswordCheckBox.Enabled = false;
             }
             // Refreshes the password box after its checkbox's Enabled state changed above.
-            this.outputCheckBox_CheckedChanged(null, null);
+            this.outputPasswordCheckBox_CheckedChanged(null, null);
             // A null sender marks a call made by the other radio handler. Skipping the toggle then
             // stops the two handlers from calling each other forever.
             if (sender != null)
@@ -587,7 +587,7 @@ namespace velrovia
             this.rarPasswordCheckBox.TabIndex = 2;
             this.rarPasswordCheckBox.Text = "Password";
             this.rarPasswordCheckBox.UseVisualStyleBackColor = true;
-            this.rarPasswordCheckBox.CheckedChanged += new EventHandler(this.rarCheckBox_CheckedChanged);
+            this.rarPasswordCheckBox.CheckedChanged += new EventHandler(this.rarPasswordCheckBox_CheckedChanged);
             this.rarButton.Location = new System.Drawing.Point(0x12f, 0x13);
             this.rarButton.Name = "rarButton";
             this.rarButton.Size = new System.Drawing.Size(0x4b, 0x17);
@@ -685,7 +685,7 @@ namespace velrovia
             this.outputPasswordCheckBox.TabIndex = 2;
             this.outputPasswordCheckBox.Text = "Password";
             this.outputPasswordCheckBox.UseVisualStyleBackColor = true;
-            this.outputPasswordCheckBox.CheckedChanged += new EventHandler(this.outputCheckBox_CheckedChanged);
+            this.outputPasswordCheckBox.CheckedChanged += new EventHandler(this.outputPasswordCheckBox_CheckedChanged);
             this.outputButton.Location = new System.Drawing.Point(0x12f, 0x13);
             this.outputButton.Name = "outputButton";
             this.outputButton.Size = new System.Drawing.Size(0x4b, 0x17);
